@@ -1,0 +1,7 @@
+namespace Obdefen.Browser
+{
+    public enum ContentType
+    {
+        Website
+    }
+}
